@@ -436,10 +436,11 @@ if(suredoldumu == false && pausemi == false && kaza == false)
 		}
 		}///OnGUI
 	
-	void p1onay(){cubuk1onay=true;	}
-	void p1iptal(){cubuk1onay=false;}
-	void p2onay(){cubuk2onay=true;	}
-	void p2iptal(){cubuk2onay=false;}
+	public void p1onay(){cubuk1onay=true;	}
+	public void p1iptal(){cubuk1onay=false;}
+	public void p2onay(){cubuk2onay=true;	}
+	public void p2iptal(){cubuk2onay=false;}
+	void OnCollisionEnter(){kaza=true;}
 
 	/// <summary>
 	/// The countdown ticks once a second after a one-second delay. At zero it ends the level and

@@ -140,6 +140,7 @@ public class twoplayer : MonoBehaviour
 								if (touch.position.y < Screen.height / 2 + Screen.width / 12)
 								{
 									pausemi = true;
+									Time.timeScale = 0;
 								}
 								else
 								{
