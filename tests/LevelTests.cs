@@ -6,12 +6,9 @@ using Xunit;
 
 public class LevelTests
 {
-	// From the menu into level 1: Start, 1 Player, the first button.
 	static Session Level(Action save = null)
 	{
-		Session game = new Session(save);
-		game.Run("tap 100 100", "tap 100 100", "tap 60 60");
-		return game;
+		return Session.Into("tap 100 100", save);
 	}
 
 	static T Script<T>(string name) where T : Component

@@ -5,12 +5,9 @@ using Xunit;
 
 public class TwoPlayerTests
 {
-	// From the menu into t1: Start, 2 Players, the first button.
 	static Session TwoPlayer(Action save = null)
 	{
-		Session game = new Session(save);
-		game.Run("tap 100 100", "tap 100 220", "tap 60 60");
-		return game;
+		return Session.Into("tap 100 220", save);
 	}
 
 	[Fact]
