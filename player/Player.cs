@@ -159,6 +159,7 @@ public class Player
 	{
 		foreach (Component component in Components())
 		{
+			// Each script's OnGUI starts unturned, as Unity resets the GUI matrix for it.
 			GUI.rotation = 0;
 			Call(component, message);
 		}
