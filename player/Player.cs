@@ -54,7 +54,7 @@ public class Player
 					GUI.tap = new Vector2(float.Parse(words[1]), float.Parse(words[2]));
 					break;
 				case "touch":
-					Input.touches = new Touch[] { new Touch { phase = Enum.Parse<TouchPhase>(words[1], true), position = new Vector2(float.Parse(words[2]), float.Parse(words[3])) } };
+					Input.touches = new Touch[] { new Touch { fingerId = words.Length > 4 ? int.Parse(words[4]) : 0, phase = Enum.Parse<TouchPhase>(words[1], true), position = new Vector2(float.Parse(words[2]), float.Parse(words[3])) } };
 					break;
 				case "key":
 					Input.keyDown = words[1];
@@ -85,7 +85,7 @@ public class Player
 					Show();
 					return;
 				default:
-					Console.WriteLine("commands: screen W H, tap X Y, touch PHASE X Y, key NAME, enter NAME, exit NAME, hit NAME, wheels RPM SLIP, wait SECONDS, show");
+					Console.WriteLine("commands: screen W H, tap X Y, touch PHASE X Y [FINGER], key NAME, enter NAME, exit NAME, hit NAME, wheels RPM SLIP, wait SECONDS, show");
 					return;
 			}
 		}

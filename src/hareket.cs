@@ -42,6 +42,9 @@ public class hareket : MonoBehaviour {
 	private bool vites = true;
 	private bool frendugme;
 	private bool hizdugme;
+	private int frenparmak;
+	private int hizparmak;
+	private int direksiyonparmak;
 	private double hiz;
 	private bool direksiyondami;
 	private double direksiyonaci;
@@ -159,7 +162,7 @@ if(suredoldumu == false && pausemi == false && kaza == false)
 		}
 		else if (frendugme == true) { 
 			// Braking applies only while gas is not held. The brake torque stays until a touch
-			// ends in the brake zone.
+			// ends in the brake zone or the finger on the brake lifts.
 			FrontRightWheel.brakeTorque = EngineTorque;
 			FrontLeftWheel.brakeTorque = EngineTorque;
 		}
@@ -195,13 +198,14 @@ if(suredoldumu == false && pausemi == false && kaza == false)
 						ilkdokunmax = gelendokunma.position.x;
 						ilkdokunmay = gelendokunma.position.y; 
 						direksiyondami = true; 
+						direksiyonparmak = gelendokunma.fingerId;
 						deger = direksiyonaci;}
 				//Fren Alanı			
 					if (gelendokunma.position.x < Screen.width * 34 / 42 && gelendokunma.position.x > Screen.width * 27 / 42 && gelendokunma.position.y < Screen.height / 4)
-						{frendugme = true; }
+						{frendugme = true; frenparmak = gelendokunma.fingerId;}
 				//Gaz Alanı
 					if (gelendokunma.position.x > Screen.width * 6 / 7 && gelendokunma.position.x < Screen.width && gelendokunma.position.y < Screen.height / 4)
-						{hizdugme = true; }
+						{hizdugme = true; hizparmak = gelendokunma.fingerId;}
 				//Kamera Alanı
 					if(!(gelendokunma.position.x > Screen.width * 6 / 7 && gelendokunma.position.x < Screen.width 
 						&& gelendokunma.position.y > Screen.height / 2 && gelendokunma.position.y < Screen.height * 3 / 4)
@@ -321,17 +325,18 @@ if(suredoldumu == false && pausemi == false && kaza == false)
 					}
 				
 				///Dokunma bitiş
-				if (gelendokunma.phase == TouchPhase.Ended)	{
-					// Each control is released only when a touch ends inside its own zone.
-					if (gelendokunma.position.x < Screen.width * 34 / 42 && gelendokunma.position.x > Screen.width * 27 / 42 && gelendokunma.position.y < Screen.height / 4)
+				if (gelendokunma.phase == TouchPhase.Ended || gelendokunma.phase == TouchPhase.Canceled)	{
+					// Each control is released when a touch ends inside its own zone, or when the finger
+					// that pressed it lifts or is cancelled wherever it has slid to.
+					if (gelendokunma.position.x < Screen.width * 34 / 42 && gelendokunma.position.x > Screen.width * 27 / 42 && gelendokunma.position.y < Screen.height / 4 || gelendokunma.fingerId == frenparmak)
 						{frendugme = false; 
 						FrontRightWheel.brakeTorque = 0; 
 						FrontLeftWheel.brakeTorque = 0;}
-					if (gelendokunma.position.x > Screen.width * 6 / 7 && gelendokunma.position.x < Screen.width && gelendokunma.position.y < Screen.height / 4)
+					if (gelendokunma.position.x > Screen.width * 6 / 7 && gelendokunma.position.x < Screen.width && gelendokunma.position.y < Screen.height / 4 || gelendokunma.fingerId == hizparmak)
 						{hizdugme = false;
 						FrontLeftWheel.motorTorque = 0;
 						FrontRightWheel.motorTorque = 0;}
-					if (gelendokunma.position.x > 0 && gelendokunma.position.y < Screen.height / 2 && gelendokunma.position.x < Screen.height / 2 && gelendokunma.position.y > 0)
+					if (gelendokunma.position.x > 0 && gelendokunma.position.y < Screen.height / 2 && gelendokunma.position.x < Screen.height / 2 && gelendokunma.position.y > 0 || gelendokunma.fingerId == direksiyonparmak)
 						{direksiyondami = false;}
 				}
 			} 

@@ -251,9 +251,9 @@ public class twoplayer : MonoBehaviour
 					}
 				}
 				
-				// A release anywhere in a screen half recentres that half's joystick, whichever
-				// finger held it.
-				if (touch.phase == TouchPhase.Ended)
+				// A release or a cancelled touch anywhere in a screen half recentres that half's
+				// joystick, whichever finger held it.
+				if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
 				{
 					//ilkarabacikti
 					if (touch.position.x > 0)

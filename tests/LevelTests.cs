@@ -61,7 +61,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void TorqueStopsAtTheRpmLimitsAndPedalsReleaseOnlyInTheirZone()
+	public void TorqueStopsAtTheRpmLimitsAndPedalsReleaseInTheirZoneOrWithTheirFinger()
 	{
 		Session game = Level();
 		WheelCollider wheel = Session.Wheels("truck")[0];
@@ -73,11 +73,15 @@ public class LevelTests
 		Assert.Equal(0, wheel.motorTorque);
 		game.Run("wheels -249 0");
 		Assert.Equal(-57.5f, wheel.motorTorque);
-		game.Run("touch ended 400 300", "wait 0");
+		game.Run("touch ended 400 300 1", "wait 0");
 		Assert.Equal(-57.5f, wheel.motorTorque);
-		game.Run("touch ended 700 50", "touch began 600 50", "touch ended 700 50", "wait 0");
+		game.Run("touch ended 700 50", "touch began 600 50 1", "touch ended 700 50", "wait 0");
 		Assert.Equal(230, wheel.brakeTorque);
 		game.Run("touch ended 600 50");
+		Assert.Equal(0, wheel.brakeTorque);
+		game.Run("touch began 700 50", "touch moved 400 300", "touch ended 400 300", "wait 0");
+		Assert.Equal(0, wheel.motorTorque);
+		game.Run("touch began 600 50 2", "touch canceled 600 50 2", "wait 0");
 		Assert.Equal(0, wheel.brakeTorque);
 	}
 
@@ -94,6 +98,9 @@ public class LevelTests
 		Assert.Equal(0.05f, wheel.steerAngle, 4);
 		game.Run("wait 0");
 		Assert.Equal(0.05f, wheel.steerAngle, 4);
+		Drag(game, 60, 200, 100, 230);
+		game.Run("touch moved 400 300", "touch ended 400 300", "wait 1");
+		Assert.Equal(0.1f, wheel.steerAngle, 4);
 	}
 
 	[Fact]

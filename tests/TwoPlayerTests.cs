@@ -56,6 +56,8 @@ public class TwoPlayerTests
 		game.Run("touch ended 300 700", "wait 0");
 		Assert.Contains("Texture [gaztopuz] (60, 60, 60, 60)", game.output);
 		Assert.Equal(135, Session.Wheels("truck2")[0].brakeTorque);
+		game.Run("touch began 60 650", "touch canceled 60 650", "wait 0");
+		Assert.Equal(135, Session.Wheels("truck2")[0].brakeTorque);
 	}
 
 	[Fact]
