@@ -97,11 +97,11 @@ public class hareket : MonoBehaviour {
 	InvokeRepeating("gerisayim",1,1);
 		// The countdown text must hold a whole number or int.Parse throws. ilksayi keeps the start
 		// value so the finish time can be worked out later.
-		sayigeri = int.Parse(countdown.text.ToString());
-					ilksayi = int.Parse(countdown.text.ToString());}
+		sayigeri = int.Parse(countdown.text);
+					ilksayi = int.Parse(countdown.text);}
 	
 	void Awake () {
-		countdown = GameObject.FindWithTag("Finish").GetComponent<GUIText>() as GUIText;
+		countdown = GameObject.FindWithTag("Finish").GetComponent<GUIText>();
 		// The finish screen sets timeScale to 0 and loads the next level without restoring it, so
 		// it is reset here.
 		Time.timeScale = 1;
@@ -360,10 +360,10 @@ if(suredoldumu == false && pausemi == false && kaza == false)
 			// advances only when the saved value equals this level, so replaying an older level
 			// never lowers it. For example, finishing "3" with 3 saved stores 4.
 			if(PreviewLabs.PlayerPrefs.HasKey("kacacik")){
-				if(PreviewLabs.PlayerPrefs.GetInt("kacacik") == int.Parse(Application.loadedLevelName.ToString())) 
-				{PreviewLabs.PlayerPrefs.SetInt("kacacik", int.Parse(Application.loadedLevelName.ToString()) + 1);
+				if(PreviewLabs.PlayerPrefs.GetInt("kacacik") == int.Parse(Application.loadedLevelName)) 
+				{PreviewLabs.PlayerPrefs.SetInt("kacacik", int.Parse(Application.loadedLevelName) + 1);
 				PreviewLabs.PlayerPrefs.Flush();}}
-			else {PreviewLabs.PlayerPrefs.SetInt("kacacik", int.Parse(Application.loadedLevelName.ToString()) + 1);
+			else {PreviewLabs.PlayerPrefs.SetInt("kacacik", int.Parse(Application.loadedLevelName) + 1);
 			PreviewLabs.PlayerPrefs.Flush();}
 			
 			// The elapsed time is the starting count minus what remains.
@@ -373,10 +373,10 @@ if(suredoldumu == false && pausemi == false && kaza == false)
 				if(PreviewLabs.PlayerPrefs.HasKey("reklamlarsilindimi"))
 				{}else{javaClass7.CallStatic ("AdMobPatlat");}
 				// The next scene is named by this level's number plus one, so "7" loads "8".
-				Application.LoadLevel((int.Parse(Application.loadedLevelName.ToString()) + 1).ToString());}
+				Application.LoadLevel((int.Parse(Application.loadedLevelName) + 1).ToString());}
 			if(GUI.Button(new Rect(w/4,h/12*5,w/2,h/6), "Restart Level")) 
 			{if(PreviewLabs.PlayerPrefs.HasKey("reklamlarsilindimi"))
-				{}else{javaClass7.CallStatic ("AdMobPatlat");}  Application.LoadLevel(Application.loadedLevelName.ToString());} 
+				{}else{javaClass7.CallStatic ("AdMobPatlat");}  Application.LoadLevel(Application.loadedLevelName);} 
 			if(GUI.Button(new Rect(w/4,h/12*8,w/2,h/6), "Main Menu")) 
 			{if(PreviewLabs.PlayerPrefs.HasKey("reklamlarsilindimi"))
 				{}else{javaClass7.CallStatic ("AdMobPatlat");}  Application.LoadLevel("Menu");} 
@@ -388,7 +388,7 @@ if(suredoldumu == false && pausemi == false && kaza == false)
 			GUI.Label(new Rect(w/4,h/20,w/2,h/8), "CRASHED"); 
 			if(GUI.Button(new Rect(w/4,h/6,w/2,h/6), "Restart Level")) 
 			{if(PreviewLabs.PlayerPrefs.HasKey("reklamlarsilindimi"))
-				{}else{javaClass7.CallStatic ("AdMobPatlat");}  Application.LoadLevel(Application.loadedLevelName.ToString());}
+				{}else{javaClass7.CallStatic ("AdMobPatlat");}  Application.LoadLevel(Application.loadedLevelName);}
 			if(GUI.Button(new Rect(w/4,h/12*5,w/2,h/6), "Main Menu")) 
 			{if(PreviewLabs.PlayerPrefs.HasKey("reklamlarsilindimi"))
 				{}else{javaClass7.CallStatic ("AdMobPatlat");}  Application.LoadLevel("Menu");}
@@ -402,7 +402,7 @@ if(suredoldumu == false && pausemi == false && kaza == false)
 			}
 				if(GUI.Button(new Rect(w/4,h/12*5,w/2,h/6), "Restart Game")) 
 					{if(PreviewLabs.PlayerPrefs.HasKey("reklamlarsilindimi"))
-						{}else{javaClass7.CallStatic ("AdMobPatlat");}  Application.LoadLevel(Application.loadedLevelName.ToString());	pausemi = false;} 
+						{}else{javaClass7.CallStatic ("AdMobPatlat");}  Application.LoadLevel(Application.loadedLevelName);	pausemi = false;} 
 			if(GUI.Button(new Rect(w/4,h/12*8,w/2,h/6), "Main Menu")) 
 			{if(PreviewLabs.PlayerPrefs.HasKey("reklamlarsilindimi"))
 				{}else{javaClass7.CallStatic ("AdMobPatlat");}  Application.LoadLevel("Menu");	
@@ -415,7 +415,7 @@ if(suredoldumu == false && pausemi == false && kaza == false)
 			GUI.Label(new Rect(w/4,h/20,w/2,h/8),"Time is Over");
 			if(GUI.Button(new Rect(w/4,h/6,w/2,h/6),"Restart Level"))
 				{if(PreviewLabs.PlayerPrefs.HasKey("reklamlarsilindimi"))
-					{}else{javaClass7.CallStatic ("AdMobPatlat");}	 Application.LoadLevel(Application.loadedLevelName.ToString());} 
+					{}else{javaClass7.CallStatic ("AdMobPatlat");}	 Application.LoadLevel(Application.loadedLevelName);} 
 			if(GUI.Button(new Rect(w/4,h/12*5,w/2,h/6),"Main Menu"))
 				{if(PreviewLabs.PlayerPrefs.HasKey("reklamlarsilindimi"))
 					{}else{javaClass7.CallStatic ("AdMobPatlat");}	  Application.LoadLevel("Menu");}  

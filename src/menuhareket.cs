@@ -39,7 +39,7 @@ public class menuhareket : MonoBehaviour
 			// "kacacik2" stores a two-player scene name such as "t5". The leading character is
 			// dropped and the rest parsed, so "t5" unlocks buttons 1 to 5. Parse throws if the
 			// remainder is not digits.
-			kacakadar2 = System.Int32.Parse(PreviewLabs.PlayerPrefs.GetString("kacacik2").ToString().Substring(1, ((PreviewLabs.PlayerPrefs.GetString("kacacik2").ToString().Length - 1))));
+			kacakadar2 = System.Int32.Parse(PreviewLabs.PlayerPrefs.GetString("kacacik2").Substring(1, PreviewLabs.PlayerPrefs.GetString("kacacik2").Length - 1));
 		}
 		
 	

@@ -355,9 +355,9 @@ public class twoplayer : MonoBehaviour
 			// stores "t4".
 			if (PreviewLabs.PlayerPrefs.HasKey("kacacik2"))
 			{
-				if (PreviewLabs.PlayerPrefs.GetString("kacacik2") == Application.loadedLevelName.ToString())
+				if (PreviewLabs.PlayerPrefs.GetString("kacacik2") == Application.loadedLevelName)
 				{
-					PreviewLabs.PlayerPrefs.SetString("kacacik2","t" + ((System.Int32.Parse(Application.loadedLevelName.ToString().Substring(1, ((Application.loadedLevelName.ToString().Length - 1)))) + 1) as int?));
+					PreviewLabs.PlayerPrefs.SetString("kacacik2","t" + (System.Int32.Parse(Application.loadedLevelName.Substring(1, Application.loadedLevelName.Length - 1)) + 1));
 					PreviewLabs.PlayerPrefs.Flush();
 				}
 				else
@@ -366,7 +366,7 @@ public class twoplayer : MonoBehaviour
 			}
 			else
 			{
-				PreviewLabs.PlayerPrefs.SetString("kacacik2","t" + ((System.Int32.Parse(Application.loadedLevelName.ToString().Substring(1, ((Application.loadedLevelName.ToString().Length - 1)))) + 1) as int?));
+				PreviewLabs.PlayerPrefs.SetString("kacacik2","t" + (System.Int32.Parse(Application.loadedLevelName.Substring(1, Application.loadedLevelName.Length - 1)) + 1));
 				PreviewLabs.PlayerPrefs.Flush();
 			}
 			if (GUI.Button(new Rect(en / 4,boy / 6,en / 2,boy / 6),"Next Level"))
@@ -382,7 +382,7 @@ public class twoplayer : MonoBehaviour
 				}
 					
 				// The next scene is this number plus one: "t7" loads "t8".
-				Application.LoadLevel("t" + ((((System.Int32.Parse(Application.loadedLevelName.ToString().Substring(1, ((Application.loadedLevelName.ToString().Length - 1)))) + 1) as int?))));
+				Application.LoadLevel("t" + (System.Int32.Parse(Application.loadedLevelName.Substring(1, Application.loadedLevelName.Length - 1)) + 1));
 			}
 			if (GUI.Button(new Rect(en / 4,boy / 12 * 5,en / 2,boy / 6),"Restart Level"))
 			{
@@ -393,7 +393,7 @@ public class twoplayer : MonoBehaviour
 				else
 				{
 				}
-				Application.LoadLevel(Application.loadedLevelName.ToString());				
+				Application.LoadLevel(Application.loadedLevelName);				
 			}
 			if (GUI.Button(new Rect(en / 4,boy / 12 * 8,en / 2,boy / 6),"Main Menu"))
 			{
@@ -427,7 +427,7 @@ public class twoplayer : MonoBehaviour
 				else
 				{
 				}
-				Application.LoadLevel(Application.loadedLevelName.ToString());
+				Application.LoadLevel(Application.loadedLevelName);
 				pausemi = false;
 			}
 
