@@ -31,8 +31,8 @@ public class twoplayer : MonoBehaviour
 	public Texture tickters;
  	private bool ilkarabahiz;
  	private bool ikinciarabahiz;
- 	private bool ilkarabafren;
- 	private bool ikinciarabafren;
+ 	private bool ilkarabageri;
+ 	private bool ikinciarabageri;
  	private double direksiyonaciilk;
  	private double direksiyonaciikinci;
  	public WheelCollider FrontLeftWheel1;
@@ -177,16 +177,16 @@ public class twoplayer : MonoBehaviour
 									ilkarabatork = (Screen.height - Screen.width / 16 * 3 - kol1y) * 300 / Screen.width;
 		
 									// Pushing above the centre sets forward. Pulling below sets
-									// fren, and ilkarabatork then turns negative.
+									// reverse, and ilkarabatork then turns negative.
 									if (Screen.height - Screen.width / 16 * 3 > kol1y)
 									{
 										ilkarabahiz = true;
-										ilkarabafren = false;
+										ilkarabageri = false;
 									}
 									else
 									{
 										ilkarabahiz = false;
-										ilkarabafren = true;
+										ilkarabageri = true;
 									}
 								}
 								else
@@ -226,12 +226,12 @@ public class twoplayer : MonoBehaviour
 									if (Screen.width / 16 * 3 < kol2y)
 									{
 										ikinciarabahiz = true;
-										ikinciarabafren = false;
+										ikinciarabageri = false;
 									}
 									else
 									{
 										ikinciarabahiz = false;
-										ikinciarabafren = true;
+										ikinciarabageri = true;
 									}
 								}
 								else
@@ -266,7 +266,7 @@ public class twoplayer : MonoBehaviour
 								if (touch.position.y < height1)
 								{
 									ilkarabahiz = false;
-									ilkarabafren = false;
+									ilkarabageri = false;
 									kol1x = Screen.width / 16 * 3;
 									kol1y = Screen.height - Screen.width / 16 * 3;
 									direksiyonaciilk = 0;
@@ -306,7 +306,7 @@ public class twoplayer : MonoBehaviour
 								{
 	
 									ikinciarabahiz = false;
-									ikinciarabafren = false;
+									ikinciarabageri = false;
 									kol2x = Screen.width / 16 * (16 - 3);
 									kol2y = Screen.width / 16 * 3;
 									direksiyonaciikinci = 0;
@@ -507,7 +507,7 @@ public class twoplayer : MonoBehaviour
 			}
 
 		}
-		else if (ilkarabafren)
+		else if (ilkarabageri)
 		{
 			FrontLeftWheel2.brakeTorque = 0;
 			FrontRightWheel2.brakeTorque = 0;
@@ -549,7 +549,7 @@ public class twoplayer : MonoBehaviour
 			}
 
 		}
-		else if (ikinciarabafren)
+		else if (ikinciarabageri)
 		{
 			FrontLeftWheel1.brakeTorque = 0;
 			FrontRightWheel1.brakeTorque = 0;
