@@ -7,7 +7,7 @@ public class WheelAlignmentscript : MonoBehaviour {
 	public float RotationValue; 
 	
 	void  Update (){
-		RaycastHit hit = new RaycastHit (); 
+		RaycastHit hit;
 		Vector3 ColliderCenterPoint = CorrespondingCollider.transform.TransformPoint( CorrespondingCollider.center );    
 		// Cast down from the collider centre over the full suspension travel plus the wheel
 		// radius, so any ground the tyre could touch is found.
@@ -26,7 +26,6 @@ public class WheelAlignmentscript : MonoBehaviour {
 		RotationValue += CorrespondingCollider.rpm * 6 * Time.deltaTime;	
 		
 		WheelHit CorrespondingGroundHit;
-		CorrespondingGroundHit = new WheelHit();
 		CorrespondingCollider.GetGroundHit(out CorrespondingGroundHit);         
 		// Skid marks spawn only when sideways slip exceeds 1.5 in either direction.
 		if (Mathf.Abs(CorrespondingGroundHit.sidewaysSlip) > 1.5)
