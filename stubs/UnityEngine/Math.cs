@@ -180,12 +180,14 @@ namespace UnityEngine
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance)
 		{
 			hit = new RaycastHit();
+			// How many direction lengths from the origin the ray meets the plane.
+			float steps = origin.y / -direction.y;
 			float length = (float)Math.Sqrt(direction.x * direction.x + direction.y * direction.y + direction.z * direction.z);
-			if (direction.y == 0 || origin.y / -direction.y < 0 || origin.y / -direction.y * length > distance)
+			if (direction.y == 0 || steps < 0 || steps * length > distance)
 			{
 				return false;
 			}
-			hit.point = origin + direction * (origin.y / -direction.y);
+			hit.point = origin + direction * steps;
 			return true;
 		}
 	}
